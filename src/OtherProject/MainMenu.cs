@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace OtherProject
+{
+    /// <summary>
+    /// Scene 4 starts play, and scene 2 is zone selection.
+    /// </summary>
+    public class MainMenu : MonoBehaviour
+    {
+        public void Quit() => Application.Quit();
+
+        public void Play() => LevelManager.LoadLevel(4);
+
+        public void SelectZone() => LevelManager.LoadLevel(2);
+
+    }
+}
