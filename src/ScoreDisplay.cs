@@ -15,5 +15,5 @@ public class ScoreDisplay : MonoBehaviour
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
-    public void Update() => display.text = GameManager.score.ToString();
+    public void Update() => display.text = OtherProject.GameManager.score.ToString();
 }

@@ -12,7 +12,7 @@ namespace OldProject
         [SerializeField] private GameObject correctIndicator;
         [SerializeField] private GameObject incorrectIndicator;
         [SerializeField] private float requiredTimeInSec = 2;
-        [SerializeField] private Hole lockedHole;
+        [SerializeField] private OtherProject.Hole lockedHole;
         
         private float timer;
         private bool isUnlocked;
