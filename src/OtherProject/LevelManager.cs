@@ -12,6 +12,7 @@ namespace OtherProject
         {
             if (level > 9)
                 level = 9;
+            SceneManager.LoadScene(level);
         }
     }
 }
