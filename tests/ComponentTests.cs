@@ -129,6 +129,11 @@ public class ComponentTests {
         Assert.Same(clips[0], source.clip);
         Assert.True(source.isPlaying);
         Assert.False(source.loop);
+        AssertPlaysInTurn(source, clips);
+    }
+
+    /// <summary>The first clip stays while it plays, the next starts when it ends, and the last wraps.</summary>
+    internal static void AssertPlaysInTurn(AudioSource source, AudioClip[] clips) {
         Host.RunFrame();
         Assert.Same(clips[0], source.clip);
         source.Stop();

@@ -157,14 +157,7 @@ public class OldScriptTests {
         Assert.False(source.loop);
         new GameObject().AddComponent<OtherProject.MainMenu>().Play();
         Assert.NotNull(GameObject.FindObjectOfType<OtherProject.AudioManager>());
-        Host.RunFrame();
-        Assert.Same(clips[0], source.clip);
-        source.Stop();
-        Host.RunFrame();
-        Assert.Same(clips[1], source.clip);
-        source.Stop();
-        Host.RunFrame();
-        Assert.Same(clips[0], source.clip);
+        ComponentTests.AssertPlaysInTurn(source, clips);
     }
 
     [Fact]
