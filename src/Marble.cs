@@ -64,7 +64,9 @@ public class Marble : MonoBehaviour {
 
     private void GatherComponents() {
         myRigidbody = GetComponent<Rigidbody>();
-        audioSource = GetComponent<AudioSource>();
+        if(audioSource == null) {
+            audioSource = GetComponent<AudioSource>();
+        }
     }
 
     private void InitializeController() {
@@ -84,8 +86,8 @@ public class Marble : MonoBehaviour {
     }
 
     /// <summary>
-    /// Call before Start to inject; GatherComponents in Start still replaces the AudioSource passed
-    /// here.
+    /// Call before Start to inject; GatherComponents in Start takes the object's own AudioSource only
+    /// when none is passed here.
     /// </summary>
     public void Construct(float overrideSpeed,
               MarbleController marbleController,

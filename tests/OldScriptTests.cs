@@ -22,6 +22,7 @@ public class OldScriptTests {
 
     [Fact]
     public void BoardTiltsWithinItsLimitsAndGravityFollowsTheBoard() {
+        SceneManager.LoadScene(4);
         GameObject desktopCamera = new GameObject();
         GameObject mobileCamera = new GameObject();
         mobileCamera.SetActive(false);
@@ -37,6 +38,11 @@ public class OldScriptTests {
         Input.acceleration = new Vector3(40f, 25f, 0f);
         Host.RunFrame();
         Assert.Equal("(350.00, 0.00, 10.00)", board.transform.rotation.eulerAngles.ToString());
+        Assert.Equal((-board.transform.up * (9.81f * 75)).ToString(), Physics.gravity.ToString());
+        SceneManager.LoadScene(4);
+        board = new GameObject();
+        board.AddComponent<InputControls>().SetField("desktopCamera", new GameObject()).SetField("mobileCamera", new GameObject());
+        Host.RunFrame();
         Assert.Equal((-board.transform.up * (9.81f * 75)).ToString(), Physics.gravity.ToString());
     }
 
@@ -158,6 +164,13 @@ public class OldScriptTests {
         new GameObject().AddComponent<OtherProject.MainMenu>().Play();
         Assert.NotNull(GameObject.FindObjectOfType<OtherProject.AudioManager>());
         ComponentTests.AssertPlaysInTurn(source, clips);
+        SceneManager.LoadScene(0);
+        GameObject copy = new GameObject();
+        AudioSource copySource = copy.AddComponent<AudioSource>();
+        copy.AddComponent<OtherProject.AudioManager>().SetField("backgroundClips", clips);
+        Host.RunFrame();
+        Assert.False(copySource.isPlaying);
+        Assert.True(source.isPlaying);
     }
 
     [Fact]

@@ -10,8 +10,15 @@ namespace OtherProject {
 
         private int index;
         private AudioSource audioSource;
+        private static AudioManager instance;
 
         public void Awake() {
+            // A copy made by a later visit to this scene removes itself, so only one plays.
+            if(instance != null) {
+                Destroy(gameObject);
+                return;
+            }
+            instance = this;
             // Survives scene loads, so the music keeps going between scenes.
             DontDestroyOnLoad(gameObject);
             audioSource = GetComponent<AudioSource>();

@@ -14,6 +14,11 @@ namespace UnityEngine {
             return GameObject.live.Where(g => g.activeSelf).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
         }
 
+        /// <summary>Destroys a GameObject at once (Unity waits for the frame's end).</summary>
+        public static void Destroy(Object target) {
+            GameObject.live.Remove((GameObject) target);
+        }
+
         /// <summary>Takes the object out of its scene, so that no unload destroys it.</summary>
         public static void DontDestroyOnLoad(Object target) {
             (target as GameObject ?? ((Component) target).gameObject).sceneIndex = -1;

@@ -13,6 +13,7 @@ namespace DalnoRo.Gameplay
 
         [SerializeField] private float rotationMax = 10f;
         private float gravityAmount = 1f;
+        private static float startGravity;
 
         private float minHorizontalRotation;
         private float maxHorizontalRotation;
@@ -39,8 +40,11 @@ namespace DalnoRo.Gameplay
         public void Start()
         {
             // Scaled once at start. With the default 9.81 gravity this gives about 736, and it is
-            // reused every frame so the strength stays fixed as the direction changes.
-            gravityAmount = Physics.gravity.magnitude * 75;
+            // reused every frame so the strength stays fixed as the direction changes. The gravity
+            // seen by the first board is kept, since later boards find it already scaled.
+            if (startGravity == 0f)
+                startGravity = Physics.gravity.magnitude;
+            gravityAmount = startGravity * 75;
             
             // The limits come from the starting Euler angles, so the board can tilt at most
             // rotationMax degrees either way from its scene pose.
