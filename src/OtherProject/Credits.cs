@@ -7,6 +7,6 @@ namespace OtherProject
     /// </summary>
     public class Credits : MonoBehaviour
     {
-        public void ReturnToMain() => LevelManager.LoadLevel(1);
+        public void ReturnToMain() => LevelManager.LoadLevel(Constants.MAIN_MENU);
     }
 }

@@ -7,6 +7,6 @@ namespace OtherProject
     /// </summary>
     public class FadeScript : MonoBehaviour
     {
-        public void FadeComplete() => LevelManager.LoadLevel(1);
+        public void FadeComplete() => LevelManager.LoadLevel(Constants.MAIN_MENU);
     }
 }

@@ -10,8 +10,8 @@ namespace OtherProject
        /// </summary>
        public static void LoadLevel(int level)
         {
-            if (level > 9)
-                level = 9;
+            if (level > Constants.MAX_LEVEL)
+                level = Constants.MAX_LEVEL;
             SceneManager.LoadScene(level);
         }
     }

@@ -9,9 +9,9 @@ namespace OtherProject
     {
         public void Quit() => Application.Quit();
 
-        public void Play() => LevelManager.LoadLevel(4);
+        public void Play() => LevelManager.LoadLevel(Constants.LEVEL_1);
 
-        public void SelectZone() => LevelManager.LoadLevel(2);
+        public void SelectZone() => LevelManager.LoadLevel(Constants.ZONE_SELECTION);
 
     }
 }

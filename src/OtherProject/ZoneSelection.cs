@@ -7,12 +7,12 @@ namespace OtherProject
     /// </summary>
     public class ZoneSelection : MonoBehaviour
     {
-        public void ReturnToMain() => LevelManager.LoadLevel(1);
+        public void ReturnToMain() => LevelManager.LoadLevel(Constants.MAIN_MENU);
 
         public void LoadLevel(int zoneSelected)
         {
             GameManager.selectedZone = zoneSelected;
-            LevelManager.LoadLevel(3);
+            LevelManager.LoadLevel(Constants.LEVEL_SELECTION);
         }
     }
 }
