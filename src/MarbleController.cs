@@ -41,8 +41,7 @@ public class MarbleController {
     }
 
     public virtual Vector3 CalculateSunRotation(float testHorizontal, float testVertical) {
-        Vector3 torque = new Vector3(testHorizontal * -60f, 0f, testVertical * -60f);
-        return torque;
+        return new Vector3(testHorizontal * -60f, 0f, testVertical * -60f);
     }
 
     public void OnCollision(GameObject other) {

@@ -71,8 +71,7 @@ public class MirliniController {
     }
 
     private Color SetAlphaValue(Color currentColor, float newValue) {
-        Color newColor = new Color(currentColor.r, currentColor.g, currentColor.b, newValue);
-        return newColor;
+        return new Color(currentColor.r, currentColor.g, currentColor.b, newValue);
     }
 
     public virtual void LoadSplashScreen() {

@@ -16,14 +16,12 @@ public class UnityService : IUnityService
     
     public float GetHorizontalInput()
     {
-        float input = Input.gyro.gravity.x;
-        return input;
+        return Input.gyro.gravity.x;
     }
 
     public float GetVerticalInput()
     {
-        float input = Input.gyro.gravity.y;
-        return input;
+        return Input.gyro.gravity.y;
     }
 
     public float GetDeltaTime()    
