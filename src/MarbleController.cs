@@ -28,10 +28,10 @@ public class MarbleController {
         startPosition = marble.position;
     }
 
-    public virtual Vector3 ProcessInput(float testHorizontal, float testVertical) {
+    public virtual Vector3 ProcessInput(float horizontal, float vertical) {
         // Vertical input pushes along -x and horizontal along z, e.g. input (1, 0) at speed 30
         // gives (0, 0, 30).
-        Vector3 forceVector = new Vector3(-testVertical, 0f, testHorizontal);
+        Vector3 forceVector = new Vector3(-vertical, 0f, horizontal);
         return forceVector * speed;
     }
 
@@ -40,8 +40,8 @@ public class MarbleController {
         return Vector3.down * speed;
     }
 
-    public virtual Vector3 CalculateSunRotation(float testHorizontal, float testVertical) {
-        return new Vector3(testHorizontal * -60f, 0f, testVertical * -60f);
+    public virtual Vector3 CalculateSunRotation(float horizontal, float vertical) {
+        return new Vector3(horizontal * -60f, 0f, vertical * -60f);
     }
 
     public void OnCollision(GameObject other) {

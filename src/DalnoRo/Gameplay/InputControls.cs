@@ -58,7 +58,7 @@ namespace DalnoRo.Gameplay
 
         public void Update()
         {
-            GryoInput();
+            GyroInput();
         }
 
         void RotateBoard(float horizontal, float vertical)
@@ -83,7 +83,7 @@ namespace DalnoRo.Gameplay
             return lowPassValue;
         }
 
-        void GryoInput()
+        void GyroInput()
         {
             Vector3 gyroRawVector = lowpass();
             // Device y drives the x tilt and device x drives the z tilt, with y negated.
